@@ -226,6 +226,7 @@ public class Drag : MonoBehaviour
                                     GameObject.Find("Mixing_Layer").GetComponent<tk2dSprite>().SetSprite("anim3");
 
                                     GameObject.Find("Stove").GetComponent<tk2dButton>().enabled = true;
+                                    GameObject.Find("Scene_1").GetComponent<SceneOne>().Take_Spoon();
                                     iTween.MoveTo(GameObject.Find("Hand"), iTween.Hash("x", 1.5f, "y", -2f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                                 }
