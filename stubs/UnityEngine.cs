@@ -13,13 +13,11 @@ namespace UnityEngine
     public class Object
     {
         public virtual string name { get; set; }
-        internal bool destroyed;
 
         public static void Destroy(Object obj)
         {
             if (obj is GameObject gameObject)
             {
-                gameObject.destroyed = true;
                 gameObject.components.ForEach(c => c.destroyed = true);
                 Engine.objects.Remove(gameObject);
             }
@@ -114,6 +112,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
+        internal bool destroyed;
 
         public override string name
         {
