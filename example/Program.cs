@@ -164,7 +164,7 @@ static class Program
             {
                 tk2dSprite sprite => $" {sprite.spriteName} alpha {Text(sprite.color.a)}",
                 tk2dSpriteAnimator animator => animator.Paused ? " paused" : animator.Playing ? " playing" : " stopped",
-                AudioSource audio => audio.isPlaying ? " playing" : " stopped",
+                AudioSource audio => audio.isPlaying ? $" playing for {Text(audio.time)} s" : " stopped",
                 ParticleSystem particles => particles.isPlaying ? " playing" : " stopped",
                 Behaviour behaviour => behaviour.enabled ? " enabled" : " disabled",
                 _ => "",

@@ -178,7 +178,7 @@ public class Drag : MonoBehaviour
                         {
 
                             GameObject.Find("Spoon").GetComponent<tk2dSprite>().SetSprite("half-spoon");
-                            GameObject.Find("LSound").GetComponent<AudioSource>().Play();
+                            if (!GameObject.Find("LSound").GetComponent<AudioSource>().isPlaying) GameObject.Find("LSound").GetComponent<AudioSource>().Play();
                             Debug.Log("Spoon is being taken");
 
                             // Runs once per frame while dragging inside the box. Each call fades
@@ -208,7 +208,7 @@ public class Drag : MonoBehaviour
                                 {
                                     print(" Anim 3");
                                     GameObject.Find("Mixing_Layer").GetComponent<tk2dSpriteAnimator>().Resume();
-                                    GameObject.Find("LSound").GetComponent<AudioSource>().Play();
+                                    if (!GameObject.Find("LSound").GetComponent<AudioSource>().isPlaying) GameObject.Find("LSound").GetComponent<AudioSource>().Play();
                                 }
                                 
                                 // Stirring is done: the spoon leaves, its Drag is removed, and the

@@ -380,8 +380,7 @@ public class SceneOne : MonoBehaviour
 	{			
 		// 0.8 overrides the spoon's 0.6 pulse to show it has been picked up.
 		iTween.ScaleTo (GameObject.Find ("Spoon"), iTween.Hash ("x", .8f, "y", .8f));
-		// Enables turning off the stove once the spoon is used; the coroutine sets it again 0.5 s
-		// later.
+		// Enables turning off the stove once the spoon is used.
 		GameObject.Find ("Stove").GetComponent<tk2dButton>().enabled=true;
 		
 		StartCoroutine("spoon_parti_Play");
@@ -391,7 +390,6 @@ public class SceneOne : MonoBehaviour
 		//---------------------- To the pot -----------------------
 		yield return new WaitForSeconds (.5f);
 		GameObject.Find ("Smoke_Particle").GetComponent<ParticleSystem>().Play();
-		GameObject.Find ("Stove").GetComponent<tk2dButton>().enabled=true;
 		
 	}
 	

@@ -41,7 +41,6 @@ public class SceneThree : MonoBehaviour
 		
 		
 		
-		PlayerPrefs.SetInt ("Value", 2);
 		
 		if (PlayerPrefs.GetInt ("Value",0) == 1) {
 			
@@ -95,12 +94,12 @@ public class SceneThree : MonoBehaviour
 		}
 		
 		
-		if(GameManager.Instance.count>=7)
+		if(GameManager.Instance.count==7)
 		{
 			GameObject.Find ("APSound").GetComponent<AudioSource>().Play ();
 			GameObject.Find ("p2").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("Heart_Particals").GetComponent<ParticleSystem>().Play();
-			// Sets the count past the threshold of 7, out of the range the earlier steps use.
+			// Sets the count past 7, so the celebration plays once and not every frame.
 			GameManager.Instance.count=10;
 		}
 		

@@ -219,11 +219,13 @@ namespace UnityEngine
         public int sortingOrder;
     }
 
+    /// <summary>Plays no sound; time, the seconds played, starts again at each Play and the frame loop moves it on.</summary>
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public float time { get; internal set; }
+        public void Play() => (isPlaying, time) = (true, 0);
+        public void Stop() => (isPlaying, time) = (false, 0);
     }
 
     public class ParticleSystem : Component
@@ -313,6 +315,8 @@ namespace UnityEngine
         public static void Frame()
         {
             time += FrameTime;
+            foreach (AudioSource audio in objects.SelectMany(o => o.components).OfType<AudioSource>().Where(a => a.isPlaying))
+                audio.time += FrameTime;
             RunStarts();
             foreach (MonoBehaviour behaviour in Behaviours())
                 if (!behaviour.destroyed)

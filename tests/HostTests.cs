@@ -173,18 +173,20 @@ public class HostTests
     {
         string[] taps = Enumerable.Repeat("tap Bg", 3).ToArray();
         string output = Play(new[] { "load Scene3" }.Concat(taps).Append("show Eat").Append("tap Bg").Append("show Eat")
-            .Concat(taps).Concat(new[] { "show APSound", "show p2", "show Heart_Particals" }).ToArray());
+            .Concat(taps).Concat(new[] { "wait 1", "show APSound", "show p2", "show Heart_Particals" }).ToArray());
         Assert.Contains("Eat: active, position (0, 0, 0)", output);
         Assert.Contains("Eat: active, position (-4, 1.588, 0)", output);
-        Assert.Contains("APSound: active, position (0, 0, 0), scale (1, 1, 1), rotation 0; AudioSource playing", output);
+        Assert.Contains("APSound: active, position (0, 0, 0), scale (1, 1, 1), rotation 0; AudioSource playing for 1 s", output);
         Assert.Contains("p2: active, position (0, 0, 0), scale (1, 1, 1), rotation 0; ParticleSystem playing", output);
         Assert.Contains("Heart_Particals: active, position (0, 0, 0), scale (1, 1, 1), rotation 0; ParticleSystem playing", output);
     }
 
     [Fact]
-    public void Eat_goes_back_to_the_pour()
+    public void Eat_goes_back_to_the_pour_with_the_ads_in_turn()
     {
-        Assert.EndsWith("Ad: Unity Ads\nLoaded Scene4\n", Play("load Scene3", "press Eat Eat_Button"));
+        string output = Play("load Scene3", "press Eat Eat_Button", "load Scene3", "press Eat Eat_Button");
+        Assert.Contains("Ad: Unity Ads\nLoaded Scene4\n", output);
+        Assert.EndsWith("Ad: Chartboost\nLoaded Scene4\n", output);
     }
 
     [Fact]
