@@ -219,13 +219,14 @@ namespace UnityEngine
         public int sortingOrder;
     }
 
-    /// <summary>Plays no sound; time, the seconds played, starts again at each Play and the frame loop moves it on.</summary>
+    /// <summary>Plays no sound; time is the game time since the last Play, 0 when stopped.</summary>
     public class AudioSource : Behaviour
     {
+        double playedAt;
         public bool isPlaying { get; private set; }
-        public float time { get; internal set; }
-        public void Play() => (isPlaying, time) = (true, 0);
-        public void Stop() => (isPlaying, time) = (false, 0);
+        public float time => isPlaying ? (float)(Engine.time - playedAt) : 0;
+        public void Play() => (isPlaying, playedAt) = (true, Engine.time);
+        public void Stop() => isPlaying = false;
     }
 
     public class ParticleSystem : Component
@@ -308,15 +309,13 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static int? pendingLevel;
         static readonly List<(MonoBehaviour owner, IEnumerator routine, double resumeAt)> coroutines = new List<(MonoBehaviour, IEnumerator, double)>();
-        static double time;
+        internal static double time;
 
         public static IReadOnlyList<GameObject> Objects => objects;
 
         public static void Frame()
         {
             time += FrameTime;
-            foreach (AudioSource audio in objects.SelectMany(o => o.components).OfType<AudioSource>().Where(a => a.isPlaying))
-                audio.time += FrameTime;
             RunStarts();
             foreach (MonoBehaviour behaviour in Behaviours())
                 if (!behaviour.destroyed)
